@@ -45,6 +45,7 @@ namespace Notepad
 
             this.Text = NotepadServices.FileTitle;
             SyncSettings(true);
+            repositionOnResize();
         }
 
         private void LoadTouchSafeComponents()
@@ -103,14 +104,14 @@ namespace Notepad
             positionControls();
 
             int PanelHeight = panel1.Visible ? (panel1.Height) : 0;
-            int SIP_Height = this.Height;
+            int SIP_Height = this.ClientSize.Height;
 
             if (inputPanel1 != null && inputPanel1.Enabled)
             {
-                // The text box fills what is left after the keyboard and the visible find panel.
-                // With a 268 form, an 80 keyboard and a 91 panel, that is 268 - 80 - 91 = 97. A
-                // negative result is clamped to 0.
-                SIP_Height = this.Height - inputPanel1.Bounds.Height;
+                // The text box fills what is left of the client area after the keyboard and the
+                // visible find panel. With a 268 client area, an 80 keyboard and a 91 panel, that
+                // is 268 - 80 - 91 = 97. A negative result is clamped to 0.
+                SIP_Height = this.ClientSize.Height - inputPanel1.Bounds.Height;
             }
 
             SIP_Height -= PanelHeight;
@@ -175,13 +176,8 @@ namespace Notepad
 
         private void menuItemExit_Click(object sender, EventArgs e)
         {
-            // Settings are written before Application.Exit, because nothing is saved once the form
-            // is gone.
-            if (NotepadServices.IsTextDisposible())
-            {
-                SyncSettings(false);
-                Application.Exit();
-            }
+            // Form1_Closing asks to save the text and writes the settings.
+            this.Close();
         }
 
         private void menuItemOpen_Click(object sender, EventArgs e)
@@ -333,7 +329,9 @@ namespace Notepad
             menuItemClear.Enabled = menuItemCut.Enabled;
             menuItemCopy.Enabled = menuItemCut.Enabled;
             // Paste is enabled only for text data, including data that can be converted to text.
-            menuItemEditPaste.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.StringFormat, true);
+            // An empty clipboard gives no data object.
+            IDataObject data = Clipboard.GetDataObject();
+            menuItemEditPaste.Enabled = data != null && data.GetDataPresent(DataFormats.StringFormat, true);
             menuItemSelectAll.Enabled = textBox1.TextLength > 0;
         }
 

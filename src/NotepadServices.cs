@@ -456,7 +456,7 @@ namespace Notepad
         {
             IDataObject data = Clipboard.GetDataObject();
             // Je¿eli nie ma ¿adnych danych w schowku zakoñcz
-            if (!data.GetDataPresent(DataFormats.StringFormat, true))
+            if (data == null || !data.GetDataPresent(DataFormats.StringFormat, true))
                 return;
             // Pobierz dane ze schowka (istnieje ryzyko, ¿e bêd¹ to niepoprawne dane)
             Paste(data.GetData(DataFormats.StringFormat, true).ToString());
