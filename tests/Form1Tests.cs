@@ -124,5 +124,23 @@ namespace Notepad.Tests
             Assert.True(form.IsDisposed);
             Assert.Equal("False", Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("Wrap"));
         }
+
+        [Fact]
+        public void FontAndZoomAreKeptForTheNextStart()
+        {
+            Start();
+            form.Show();
+            Click("menuItemFontFixed");
+            Click("menuItemMag2x");
+            form.Close();
+
+            Start();
+            Assert.True(Get<MenuItem>("menuItemFontFixed").Checked);
+            Assert.False(Get<MenuItem>("menuItemFontNormal").Checked);
+            Assert.True(Get<MenuItem>("menuItemMag2x").Checked);
+            Assert.Equal("Courier New", Text.Font.Name);
+            Assert.True(Text.Font.Bold);
+            Assert.Equal(14F, Text.Font.Size);
+        }
     }
 }
