@@ -135,7 +135,7 @@ namespace Notepad
         public static bool Replace(string strFindText, string strReplace, StringComparison compareType)
         {
             // Je¿eli istnie¿e zaznaczony tekst i szukany tekst jest taki sam jak fraza do zamiany
-            if (textControl.SelectionLength > 0 && strFindText == textControl.SelectedText)
+            if (textControl.SelectionLength > 0 && string.Equals(strFindText, textControl.SelectedText, compareType))
             {
                 textControl.SuspendLayout();
                 textControl.SelectedText = strReplace;
