@@ -6,8 +6,9 @@ using System.Windows.Forms;
 namespace Notepad.Tests
 {
     // Answers, in order, the modal dialogs that a test opens, and keeps what each one said.
-    // A dialog that no answer is left for is closed with Cancel, so a test never waits on one.
-    sealed class Dialogs : IDisposable
+    // A dialog that no answer is left for, or that an answer left open, is closed with Cancel,
+    // so a test never waits on one.
+    public sealed class Dialogs : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly Timer timer = new Timer();
@@ -42,11 +43,20 @@ namespace Notepad.Tests
 
         private void Tick(object sender, EventArgs e)
         {
-            foreach (Form dialog in Application.OpenForms)
+            // The newest dialog first, so that one opened over another is answered.
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
             {
-                if (!dialog.Modal || answered.Contains(dialog))
+                Form dialog = Application.OpenForms[i];
+                if (!dialog.Modal)
                     continue;
+                if (answered.Contains(dialog))
+                {
+                    dialog.DialogResult = DialogResult.Cancel;
+                    return;
+                }
                 answered.Add(dialog);
+                // A file dialog's form comes back for the next call.
+                dialog.VisibleChanged += delegate { answered.Remove(dialog); };
                 FieldInfo message = dialog.GetType().GetField("msgbox_text", Private);
                 Texts.Add(message != null ? (string)message.GetValue(dialog) : dialog.Text);
                 if (answers.Count > 0)
