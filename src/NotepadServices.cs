@@ -317,16 +317,18 @@ namespace Notepad
             try
             {
                 // Otwórz plik
-                textFile = new FileInfo(FilePath);
-                StreamReader stream = textFile.OpenText();
-                // Wypisz jego zawartoœæ w TextBox
-                textControl.Text = stream.ReadToEnd();
+                FileInfo file = new FileInfo(FilePath);
+                // The reader is closed also when reading fails.
+                using (StreamReader stream = file.OpenText())
+                    // Wypisz jego zawartoœæ w TextBox
+                    textControl.Text = stream.ReadToEnd();
                 textControl.SuspendLayout();
                 // Urzyj przeszukania ustawiaj¹c na pocz¹tek linii znak 0, i d³ugoœci zaznaczenia 0, skutecznie go kasuj¹c
                 textControl.SelectionStart = 0;
                 textControl.SelectionLength = 0;
                 textControl.ResumeLayout();
-                stream.Close();
+                // The file becomes the document's only once it has been read.
+                textFile = file;
                 // Ustaw flagê zmiany tekstu na fa³sz, poniewa¿ nie tylko nie by³ zmieniany, ale od razu zapisany
                 TextChangeMonitor(null, null);
                 return true;

@@ -47,6 +47,18 @@ namespace Notepad.Tests
             Assert.Equal("opened", Text.Text);
             Assert.Equal("b.txt", form.Text);
             Assert.Equal(Resources.FileFilters, Dialog("openDialog").Filter);
+
+            // A file that can't be read leaves the document on its own file.
+            string locked = WriteFile("c.txt", "kept");
+            using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                dialogs.Choose(Dialog("openDialog"), locked);
+                Click("menuItemOpen");
+            }
+            Click("menuItemSave");
+            Assert.Equal(3, dialogs.Texts.Count);
+            Assert.Equal("kept", File.ReadAllText(locked));
+            Assert.Equal("opened", File.ReadAllText(Path.Combine(folder, "b.txt")));
         }
 
         [Fact]
