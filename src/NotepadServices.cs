@@ -358,12 +358,11 @@ namespace Notepad
             }
             try
             {
+                // The writer is closed also when writing fails.
                 // Otwórz do zapisu
-                StreamWriter stream = textFile.CreateText();
-                // Przenieœ zawartoœæ TextBox do pliku
-                stream.Write(textControl.Text);
-                // Zamknij
-                stream.Close();
+                using (StreamWriter stream = textFile.CreateText())
+                    // Przenieœ zawartoœæ TextBox do pliku
+                    stream.Write(textControl.Text);
                 // Ustaw flagê zmiany tekstu na fa³sz, poniewa¿ tekst jest zapisany
                 TextChangeMonitor(null, null);
                 return true;
