@@ -425,8 +425,9 @@ namespace Notepad
 
         private void menuItemWordCount_Click(object sender, EventArgs e)
         {
-            // Each Replace runs one pass, halving runs of doubled separators. The character count
-            // uses the untrimmed text, CR and LF included.
+            // Each Replace runs one pass, halving runs of doubled separators; the split below drops
+            // what empty items are left. The character count uses the untrimmed text, CR and LF
+            // included.
             String TrimmedText = textBox1.Text.Trim();
             TrimmedText = TrimmedText.Replace("  ", " ");
             TrimmedText = TrimmedText.Replace("\r\n\r\n", "\r\n");
@@ -439,9 +440,9 @@ namespace Notepad
             }
             else
             {
-                // The text is split on space, LF and tab. For "a b\r\nc" that gives "a", "b\r" and
-                // "c", which is 3 words.
-                MessageBox.Show(String.Format("{0} word(s)\n{1} character(s)", TrimmedText.Split(new char[] { ' ', '\n', '\t' }).Length, textBox1.Text.Length), "Word Count", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                // The text is split on space, CR, LF and tab, without empty items. For "a  b\r\n\r\nc"
+                // that gives "a", "b" and "c", which is 3 words.
+                MessageBox.Show(String.Format("{0} word(s)\n{1} character(s)", TrimmedText.Split(new char[] { ' ', '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries).Length, textBox1.Text.Length), "Word Count", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
             }
         }
     }

@@ -210,7 +210,7 @@ namespace Notepad.Tests
         public void WordCountShowsWordsAndCharacters()
         {
             Start();
-            // Doubled separators are halved once; the text splits on space, LF and tab.
+            // The text splits on space, CR, LF and tab.
             Text.Text = " a  b\r\n\r\nc\t\td ";
             Click("menuItemWordCount");
             Text.Text = " \r\n";
