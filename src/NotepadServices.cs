@@ -171,7 +171,7 @@ namespace Notepad
             int foundCount;
             // The count is taken before replacing, so the message reports how many occurrences
             // were in the text before the change.
-            foundCount = foundCount = CharCount(textControl.Text, oldString, compareType == StringComparison.CurrentCultureIgnoreCase);
+            foundCount = CharCount(textControl.Text, oldString, compareType == StringComparison.CurrentCultureIgnoreCase);
             textControl.SuspendLayout();
             // Je¿eli wyszukiwano z ignorowaniem wielkoœci znaków
             if (compareType == StringComparison.CurrentCultureIgnoreCase)
