@@ -171,7 +171,7 @@ namespace Notepad
             int foundCount;
             // The count is taken before replacing, so the message reports how many occurrences
             // were in the text before the change.
-            foundCount = CharCount(textControl.Text, oldString, compareType == StringComparison.CurrentCultureIgnoreCase);
+            foundCount = MatchCount(textControl.Text, oldString, compareType == StringComparison.CurrentCultureIgnoreCase);
             textControl.SuspendLayout();
             // Je¿eli wyszukiwano z ignorowaniem wielkoœci znaków
             if (compareType == StringComparison.CurrentCultureIgnoreCase)
@@ -190,7 +190,7 @@ namespace Notepad
         /// <param name="strToCount">Tekst do policzenia</param>
         /// <param name="IgnoreCase">Wielkoœæ liter</param>
         /// <returns>Liczba policzonych tekstów</returns>
-        public static int CharCount(string strSource, string strToCount, bool IgnoreCase)
+        public static int MatchCount(string strSource, string strToCount, bool IgnoreCase)
         {
             // Je¿eli podano wielkoœæ liter
             if (IgnoreCase)

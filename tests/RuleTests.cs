@@ -10,13 +10,13 @@ namespace Notepad.Tests
     public class RuleTests : FormTest
     {
         [Fact]
-        public void CharCountCountsMatchesWithoutOverlap()
+        public void MatchCountCountsWithoutOverlap()
         {
-            Assert.Equal(2, NotepadServices.CharCount("aaaa", "aa", false));
-            Assert.Equal(2, NotepadServices.CharCount("Aa aA", "aa", true));
-            Assert.Equal(0, NotepadServices.CharCount("Aa aA", "aa", false));
+            Assert.Equal(2, NotepadServices.MatchCount("aaaa", "aa", false));
+            Assert.Equal(2, NotepadServices.MatchCount("Aa aA", "aa", true));
+            Assert.Equal(0, NotepadServices.MatchCount("Aa aA", "aa", false));
             // An empty search would loop for ever.
-            Task<int> empty = Task.Run(() => NotepadServices.CharCount("abc", "", false));
+            Task<int> empty = Task.Run(() => NotepadServices.MatchCount("abc", "", false));
             Assert.True(empty.Wait(5000));
             Assert.Equal(0, empty.Result);
         }
