@@ -35,12 +35,12 @@ namespace Notepad
             CreateWindowEx(0, WC_SIPPREF, "", WS_CHILD, 0, 0, 0, 0, panel1.Handle, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
 
             NotepadServices.Initialize(textBox1);
-            if ((CommandArgs != null) && (CommandArgs.Length > 0))
+            if (CommandArgs != null && CommandArgs.Length > 0)
             {
                 // If the first argument is an existing file it is opened alone. Otherwise all
                 // arguments are joined with spaces, so a path split at its spaces comes back
                 // whole: {"My", "Notes.txt"} becomes "My Notes.txt".
-                NotepadServices.Open(System.IO.File.Exists(CommandArgs[0]) ? (CommandArgs[0]) : (string.Join(" ", (CommandArgs))));
+                NotepadServices.Open(System.IO.File.Exists(CommandArgs[0]) ? CommandArgs[0] : string.Join(" ", CommandArgs));
             }
 
             this.Text = NotepadServices.FileTitle;
@@ -103,7 +103,7 @@ namespace Notepad
         {
             positionControls();
 
-            int PanelHeight = panel1.Visible ? (panel1.Height) : 0;
+            int PanelHeight = panel1.Visible ? panel1.Height : 0;
             int SIP_Height = this.ClientSize.Height;
 
             if (inputPanel1 != null && inputPanel1.Enabled)
@@ -159,7 +159,7 @@ namespace Notepad
                 setFont(RootKey.GetValue("Font", "Tahoma").ToString());
                 setZoom(float.Parse(RootKey.GetValue("Zoom", "9").ToString()));
                 // Any stored value other than "False" turns wrap on.
-                setWrap(RootKey.GetValue("Wrap", "True").ToString() == "False" ? false : true);
+                setWrap(RootKey.GetValue("Wrap", "True").ToString() != "False");
                 // This relies on the form being Normal here, so that toggling maximizes it.
                 if (RootKey.GetValue("FullScreen", "Normal").ToString() == "Maximized")
                 {
@@ -192,7 +192,7 @@ namespace Notepad
         {
             // Closing is cancelled when the text may not be discarded. Settings are saved only
             // when the close goes ahead.
-            e.Cancel = !(NotepadServices.IsTextDisposible());
+            e.Cancel = !NotepadServices.IsTextDisposible();
             if (!e.Cancel)
             {
                 SyncSettings(false);
@@ -400,9 +400,9 @@ namespace Notepad
 
         private void textBoxFind_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (13) runs the search. Marking it handled keeps the key out of the single-line
+            // Enter runs the search. Marking it handled keeps the key out of the single-line
             // box.
-            if (e.KeyChar == (char)(13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 buttonFind_Click(sender, new EventArgs());
                 e.Handled = true;
@@ -411,7 +411,7 @@ namespace Notepad
 
         private void textBoxReplace_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)(13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 buttonReplace_Click(sender, new EventArgs());
                 e.Handled = true;
