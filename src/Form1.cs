@@ -95,8 +95,8 @@ namespace Notepad
             menuItemZoom_p50.Checked = Size == 5F;
             menuItemZoom_p75.Checked = Size == 7F;
             menuItemZoomNormal.Checked = Size == 9F;
-            menuItemMag2x.Checked = Size == 14F;
-            menuItemMag4x.Checked = Size == 20F;
+            menuItemZoom_p150.Checked = Size == 14F;
+            menuItemZoom_p200.Checked = Size == 20F;
         }
 
         private void repositionOnResize()
@@ -263,12 +263,12 @@ namespace Notepad
             setZoom(9F);
         }
 
-        private void menuItemMag2x_Click(object sender, EventArgs e)
+        private void menuItemZoom_p150_Click(object sender, EventArgs e)
         {
             setZoom(14F);
         }
 
-        private void menuItemMag4x_Click(object sender, EventArgs e)
+        private void menuItemZoom_p200_Click(object sender, EventArgs e)
         {
             setZoom(20F);
         }

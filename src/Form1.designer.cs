@@ -22,8 +22,8 @@ namespace Notepad
         private MenuItem menuItem3;
         private MenuItem menuItemZoom;
         private MenuItem menuItemZoomNormal;
-        private MenuItem menuItemMag2x;
-        private MenuItem menuItemMag4x;
+        private MenuItem menuItemZoom_p150;
+        private MenuItem menuItemZoom_p200;
         private MenuItem menuItem4;
         private MenuItem menuItemFontNormal;
         private MenuItem menuItemFontFixed;
@@ -95,8 +95,8 @@ namespace Notepad
             this.menuItemZoom_p50 = new MenuItem();
             this.menuItemZoom_p75 = new MenuItem();
             this.menuItemZoomNormal = new MenuItem();
-            this.menuItemMag2x = new MenuItem();
-            this.menuItemMag4x = new MenuItem();
+            this.menuItemZoom_p150 = new MenuItem();
+            this.menuItemZoom_p200 = new MenuItem();
             this.menuItem8 = new MenuItem();
             this.menuItemExit = new MenuItem();
             this.textBox1 = new TextBox();
@@ -268,8 +268,8 @@ namespace Notepad
             this.menuItemZoom.MenuItems.Add(this.menuItemZoom_p50);
             this.menuItemZoom.MenuItems.Add(this.menuItemZoom_p75);
             this.menuItemZoom.MenuItems.Add(this.menuItemZoomNormal);
-            this.menuItemZoom.MenuItems.Add(this.menuItemMag2x);
-            this.menuItemZoom.MenuItems.Add(this.menuItemMag4x);
+            this.menuItemZoom.MenuItems.Add(this.menuItemZoom_p150);
+            this.menuItemZoom.MenuItems.Add(this.menuItemZoom_p200);
             this.menuItemZoom.Text = "&Zoom";
             //
             // menuItemZoom_p50
@@ -288,15 +288,15 @@ namespace Notepad
             this.menuItemZoomNormal.Text = "100%";
             this.menuItemZoomNormal.Click += new EventHandler(this.menuItemZoomNormal_Click);
             //
-            // menuItemMag2x
+            // menuItemZoom_p150
             //
-            this.menuItemMag2x.Text = "150%";
-            this.menuItemMag2x.Click += new EventHandler(this.menuItemMag2x_Click);
+            this.menuItemZoom_p150.Text = "150%";
+            this.menuItemZoom_p150.Click += new EventHandler(this.menuItemZoom_p150_Click);
             //
-            // menuItemMag4x
+            // menuItemZoom_p200
             //
-            this.menuItemMag4x.Text = "200%";
-            this.menuItemMag4x.Click += new EventHandler(this.menuItemMag4x_Click);
+            this.menuItemZoom_p200.Text = "200%";
+            this.menuItemZoom_p200.Click += new EventHandler(this.menuItemZoom_p200_Click);
             //
             // menuItem8
             //

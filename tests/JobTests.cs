@@ -232,7 +232,7 @@ namespace Notepad.Tests
             Assert.False(Text.Font.Bold);
             Assert.False(Get<MenuItem>("menuItemFontFixed").Checked);
 
-            string[] zooms = { "menuItemZoom_p50", "menuItemZoom_p75", "menuItemZoomNormal", "menuItemMag2x", "menuItemMag4x" };
+            string[] zooms = { "menuItemZoom_p50", "menuItemZoom_p75", "menuItemZoomNormal", "menuItemZoom_p150", "menuItemZoom_p200" };
             float[] sizes = { 5F, 7F, 9F, 14F, 20F };
             for (int i = 0; i < zooms.Length; i++)
             {
@@ -268,7 +268,7 @@ namespace Notepad.Tests
         {
             Start();
             Click("menuItemFontFixed");
-            Click("menuItemMag2x");
+            Click("menuItemZoom_p150");
             Click("menuItemWrap");
             Click("menuItemFS");
             Text.Text = "changed";
@@ -283,7 +283,7 @@ namespace Notepad.Tests
             Assert.True(Get<MenuItem>("menuItemFontFixed").Checked);
             Assert.Equal("Courier New", Text.Font.Name);
             Assert.True(Text.Font.Bold);
-            Assert.True(Get<MenuItem>("menuItemMag2x").Checked);
+            Assert.True(Get<MenuItem>("menuItemZoom_p150").Checked);
             Assert.Equal(14F, Text.Font.Size);
             Assert.False(Text.WordWrap);
             Assert.True(Get<MenuItem>("menuItemFS").Checked);
