@@ -104,18 +104,18 @@ namespace Notepad
             positionControls();
 
             int PanelHeight = panel1.Visible ? panel1.Height : 0;
-            int SIP_Height = this.ClientSize.Height;
+            int TextBoxHeight = this.ClientSize.Height;
 
             if (inputPanel1 != null && inputPanel1.Enabled)
             {
                 // The text box fills what is left of the client area after the keyboard and the
                 // visible find panel. With a 268 client area, an 80 keyboard and a 91 panel, that
                 // is 268 - 80 - 91 = 97. A negative result is clamped to 0.
-                SIP_Height = this.ClientSize.Height - inputPanel1.Bounds.Height;
+                TextBoxHeight = this.ClientSize.Height - inputPanel1.Bounds.Height;
             }
 
-            SIP_Height -= PanelHeight;
-            textBox1.Height = SIP_Height > 0 ? SIP_Height : 0;
+            TextBoxHeight -= PanelHeight;
+            textBox1.Height = TextBoxHeight > 0 ? TextBoxHeight : 0;
         }
 
         private void setFont(string FontName)
