@@ -425,14 +425,8 @@ namespace Notepad
 
         private void menuItemWordCount_Click(object sender, EventArgs e)
         {
-            // Each Replace runs one pass, halving runs of doubled separators; the split below drops
-            // what empty items are left. The character count uses the untrimmed text, CR and LF
-            // included.
+            // The character count uses the untrimmed text, CR and LF included.
             String TrimmedText = textBox1.Text.Trim();
-            TrimmedText = TrimmedText.Replace("  ", " ");
-            TrimmedText = TrimmedText.Replace("\r\n\r\n", "\r\n");
-            TrimmedText = TrimmedText.Replace("\n\n", "\n");
-            TrimmedText = TrimmedText.Replace("\t\t", "\t");
 
             if (TrimmedText.Length == 0)
             {
